@@ -34,17 +34,16 @@ public class HClintonSettings : MonoBehaviour {
 			billet = GameObject.Find ("Билет(Clone)");//персонаж ищет билет
 		}
 		if (billet != null) {//если билет найден
-			if (billet.transform.position.x < transform.position.x) {	//билет левее персонажа, нужно идти влево
+			if (billet.transform.position.x < transform.position.x - speed * Time.deltaTime) {	//билет левее персонажа, нужно идти влево
 				step = true;	//анимация ходьбы
 				transform.position = new Vector3 (transform.position.x - speed * Time.deltaTime, transform.position.y, transform.position.z);// движение влево
 
 			}
-			// Exact float equality is rarely true, so the rival usually steps back and forth
-			// across the ticket.
-			if (billet.transform.position.x == transform.position.x) {// если билет прямо над персонажем
+			// Within one step of the ticket the rival stops instead of stepping back and forth across it.
+			if (Mathf.Abs (billet.transform.position.x - transform.position.x) <= speed * Time.deltaTime) {// если билет прямо над персонажем
 				step = false;//персонажу не нужно ходить(анимация)
 			}
-			if (billet.transform.position.x > transform.position.x) {// если билет правее персонажа
+			if (billet.transform.position.x > transform.position.x + speed * Time.deltaTime) {// если билет правее персонажа
 				step = true;//анимация ходьбы
 				transform.position = new Vector3 (transform.position.x + speed * Time.deltaTime, transform.position.y, transform.position.z);// движение вправо
 			}

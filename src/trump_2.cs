@@ -52,8 +52,7 @@ public class trump_2 : MonoBehaviour {
 		
 		if (qoui_bil == 1) {//если нажато одно с 2 - пнуть билетик
 			if (Input.GetKeyDown (KeyCode.A)) {//пнуть влево
-				// EulerRotation takes radians, so 50 here means 50 radians, not degrees.
-				GameObject bil = Instantiate (sin_bil , new Vector2 (transform.position.x,1.3f), Quaternion.EulerRotation(0,0,50)) as GameObject;//спавн билетика + параметры спавна
+				GameObject bil = Instantiate (sin_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,50)) as GameObject;//спавн билетика + параметры спавна
 				// The force is applied once on spawn, so the arc depends on the prefab's mass and
 				// gravity.
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-4000, 3000));//параметры высоты и силы пинка
@@ -61,7 +60,7 @@ public class trump_2 : MonoBehaviour {
 				active = false;//скрыть подсказку
 			}
 			if (Input.GetKeyDown (KeyCode.D)) {//пнуть вправо
-				GameObject bil = Instantiate (sin_bil , new Vector2 (transform.position.x,1.3f), Quaternion.EulerRotation(0,0,-50)) as GameObject;//спавн билетика + параметры спавна
+				GameObject bil = Instantiate (sin_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,-50)) as GameObject;//спавн билетика + параметры спавна
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (4000,3000));//параметры высоты и силы пинка
 				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку
@@ -72,13 +71,13 @@ public class trump_2 : MonoBehaviour {
 		// first.
 		if (qoui_bil == 2) {//если нажато одно с 2 - пнуть билетик
 			if (Input.GetKeyDown (KeyCode.A)) {//пнуть влево
-				GameObject bil = Instantiate (zel_bil , new Vector2 (transform.position.x,1.3f), Quaternion.EulerRotation(0,0,50)) as GameObject;//спавн билетика + параметры спавна
+				GameObject bil = Instantiate (zel_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,50)) as GameObject;//спавн билетика + параметры спавна
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-4000, 3000));//параметры высоты и силы пинка
 				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку
 			}
 			if (Input.GetKeyDown (KeyCode.D)) {//пнуть вправо
-				GameObject bil = Instantiate (zel_bil , new Vector2 (transform.position.x,1.3f), Quaternion.EulerRotation(0,0,-50)) as GameObject;//спавн билетика + параметры спавна
+				GameObject bil = Instantiate (zel_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,-50)) as GameObject;//спавн билетика + параметры спавна
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (4000,3000));//параметры высоты и силы пинка
 				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку

@@ -132,7 +132,10 @@ public class GameTests {
 		var ticket = Put (game.billet, -50, 30);
 		Host.Command ("wait 0.5");
 		Assert.True (rival.transform.position.x < 0);
-		Host.Command ("wait 0.8");
+		// Under the falling ticket, the rival stands still.
+		Host.Command ("wait 0.56");
+		Assert.False (rival.GetComponent<Animator> ().GetBool ("step"));
+		Host.Command ("wait 0.24");
 		Assert.True (ticket == null);
 		Assert.Equal (1, GameplayEditor.count_billets_Clinton);
 		Put (game.stend, rival.transform.position.x, 5);
@@ -183,6 +186,7 @@ public class GameTests {
 		Host.Command ("keys D");
 		Host.Command ("wait 0.04");
 		Assert.True (Clone ("sin_bil").GetComponent<Rigidbody2D> ().velocity.x > 0);
+		Assert.Equal (Quaternion.Euler (0, 0, -50), Clone ("sin_bil").transform.rotation);
 		Assert.False (player.pokaz_bil2.activeSelf);
 		Kick (game.green_bil, "A");
 		Host.Command ("keys A");

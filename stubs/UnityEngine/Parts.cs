@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine: vectors, rotation, sound, physics and UI parts; art and sound are blank named placeholders.
+using System.Collections.Generic;
+
 namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
@@ -21,10 +23,15 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>A turn about the z axis alone, in radians, as a 2D game needs.</summary>
+	/// <summary>A turn about the z axis alone, kept in radians, as a 2D game needs.</summary>
 	public struct Quaternion {
 		internal float angle;
-		public static Quaternion EulerRotation (float x, float y, float z) => new () { angle = z };
+		/// <summary>The angles are in degrees.</summary>
+		public static Quaternion Euler (float x, float y, float z) => new () { angle = z * System.MathF.PI / 180 };
+	}
+
+	public static class Mathf {
+		public static float Abs (float f) => System.MathF.Abs (f);
 	}
 
 	public class AudioClip : Object {
@@ -42,8 +49,11 @@ namespace UnityEngine {
 		public void Play (ulong delay) => playing = clip;
 	}
 
+	/// <summary>Holds its parameters; it plays no animation.</summary>
 	public class Animator : Component {
-		public void SetBool (string name, bool value) { }
+		readonly Dictionary<string, bool> bools = new ();
+		public void SetBool (string name, bool value) => bools[name] = value;
+		public bool GetBool (string name) => bools.GetValueOrDefault (name);
 	}
 
 	/// <summary>A box of this size around the object's position.</summary>
