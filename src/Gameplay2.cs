@@ -30,8 +30,7 @@ public class Gameplay2 : MonoBehaviour {
 		StartCoroutine (Gameplay());
 		deadCanvas.SetActive(false);
 		// Any value outside 1 to 4 leaves every character and the icon as set in the scene.
-		int num = selectCharacters.num_character;
-		switch (num) {
+		switch (selectCharacters.num_character) {
 		case 1:
 			Trump.SetActive (true);
 			Putin.SetActive (false);
