@@ -14,7 +14,7 @@ public class trump_2 : MonoBehaviour {
 	/// 0 means nothing to kick, 1 means a blue ticket and 2 means a green one; a new touch
 	/// overwrites any earlier value.
 	/// </summary>
-	int qoui_bil;//какой билетик нужно пнуть и нужно ли вообще его пинать
+	int kick_bil;//какой билетик нужно пнуть и нужно ли вообще его пинать
 	public GameObject sin_bil;
 	public GameObject zel_bil;
 	public GameObject pokaz_bil1,pokaz_bil2;
@@ -22,7 +22,7 @@ public class trump_2 : MonoBehaviour {
 		
 		anim = GetComponent <Animator>(); // получаем аниматор персонажа
 		step = false;
-		qoui_bil = 0; //ожидание нажатия кнопки для пинания билетика 
+		kick_bil = 0; //ожидание нажатия кнопки для пинания билетика 
 		active = false;//для маленькой активации
 	}
 	void Update () {
@@ -50,36 +50,36 @@ public class trump_2 : MonoBehaviour {
 		
 		
 		
-		if (qoui_bil == 1) {//если нажато одно с 2 - пнуть билетик
+		if (kick_bil == 1) {//если нажато одно с 2 - пнуть билетик
 			if (Input.GetKeyDown (KeyCode.A)) {//пнуть влево
 				GameObject bil = Instantiate (sin_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,50)) as GameObject;//спавн билетика + параметры спавна
 				// The force is applied once on spawn, so the arc depends on the prefab's mass and
 				// gravity.
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-4000, 3000));//параметры высоты и силы пинка
-				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
+				kick_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку
 			}
 			if (Input.GetKeyDown (KeyCode.D)) {//пнуть вправо
 				GameObject bil = Instantiate (sin_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,-50)) as GameObject;//спавн билетика + параметры спавна
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (4000,3000));//параметры высоты и силы пинка
-				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
+				kick_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку
 			}
 		}
 		
-		// If A and D are both pressed in the same frame, only A is used because qoui_bil is reset
+		// If A and D are both pressed in the same frame, only A is used because kick_bil is reset
 		// first.
-		if (qoui_bil == 2) {//если нажато одно с 2 - пнуть билетик
+		if (kick_bil == 2) {//если нажато одно с 2 - пнуть билетик
 			if (Input.GetKeyDown (KeyCode.A)) {//пнуть влево
 				GameObject bil = Instantiate (zel_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,50)) as GameObject;//спавн билетика + параметры спавна
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (-4000, 3000));//параметры высоты и силы пинка
-				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
+				kick_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку
 			}
 			if (Input.GetKeyDown (KeyCode.D)) {//пнуть вправо
 				GameObject bil = Instantiate (zel_bil , new Vector2 (transform.position.x,1.3f), Quaternion.Euler(0,0,-50)) as GameObject;//спавн билетика + параметры спавна
 				bil.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (4000,3000));//параметры высоты и силы пинка
-				qoui_bil = 0;//сброс причасности к числу 1 или числу 2
+				kick_bil = 0;//сброс причасности к числу 1 или числу 2
 				active = false;//скрыть подсказку
 			}
 		}
@@ -95,13 +95,13 @@ public class trump_2 : MonoBehaviour {
 		if (col.tag == "sin") {
 			pokaz_bil1.SetActive (false);
 			pokaz_bil2.SetActive (true);
-			qoui_bil = 1;//хранитель билетиков(pic1 or pic2)
+			kick_bil = 1;//хранитель билетиков(pic1 or pic2)
 			active = true;//подсказка остаётся видимой
 		}
 		if (col.tag == "zel") {
 			pokaz_bil1.SetActive (true);
 			pokaz_bil2.SetActive (false);
-			qoui_bil = 2;//хранитель билетиков(pic1 or pic2)
+			kick_bil = 2;//хранитель билетиков(pic1 or pic2)
 			active = true;//подсказка остаётся видимой
 		}
 	}
